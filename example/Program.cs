@@ -86,7 +86,6 @@ public static class Spel
     {
         Alle<AudioSource>().ForEach(bron => bron.isPlaying = false);
         var w = regel.Split(' ');
-        var doel = GameObject.alleInLevel.Find(obj => w.Length == 3 && obj.name == w[1]);
         Input.linksOmlaag = regel == "klik";
         Input.toetsOmhoog = regel == "esc" ? KeyCode.Escape : null;
         switch (w[0])
@@ -102,7 +101,7 @@ public static class Spel
             case "valt" when w.Length == 2 && Alle<Puntentelling>().FirstOrDefault() is Puntentelling score:
                 score.gameObject.SendMessage("OnTriggerEnter", new GameObject(w[1]) { tag = w[1] }.AddComponent<Collider>());
                 break;
-            case "raak" when doel != null && int.TryParse(w[2], out var snelheid):
+            case "raak" when w.Length == 3 && GameObject.alleInLevel.Find(obj => obj.name == w[1]) is GameObject doel && int.TryParse(w[2], out var snelheid):
                 doel.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = new Vector3(0, 0, snelheid) });
                 break;
             default:
