@@ -93,7 +93,6 @@ namespace UnityEngine
         public Quaternion rotation;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Vector3 up => new Vector3(0, 1, 0);
-        public Vector3 TransformDirection(Vector3 direction) => direction;
     }
 
     public class Rigidbody : Component

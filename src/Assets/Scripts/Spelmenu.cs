@@ -89,7 +89,7 @@ public class Spelmenu : MonoBehaviour
         if (spelMenu.enabled == false && Input.GetMouseButtonDown(0))
         {
             clone = Instantiate(projectiel, vertrekpunt.position, vertrekpunt.rotation) as Rigidbody;
-            clone.velocity = transform.TransformDirection(vertrekpunt.transform.up * snelheidPijl);
+            clone.velocity = vertrekpunt.transform.up * snelheidPijl;
             Destroy(clone.gameObject, 7);
             aantalScheuten++;
             aantalScheutenTekst.text = "Schoten: " + aantalScheuten.ToString();
