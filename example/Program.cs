@@ -85,23 +85,23 @@ public static class Spel
     public static string Stap(string regel)
     {
         Alle<AudioSource>().ForEach(bron => bron.isPlaying = false);
-        var w = regel.Split(' ');
+        var woorden = regel.Split(' ');
         Input.linksOmlaag = regel == "klik";
         Input.toetsOmhoog = regel == "esc" ? KeyCode.Escape : null;
-        switch (w[0])
+        switch (woorden[0])
         {
-            case "klik" or "esc" when w.Length == 1:
+            case "klik" or "esc" when woorden.Length == 1:
                 break;
-            case "knop" when w.Length == 2 && menu.GetType().GetField(w[1])?.GetValue(menu) is Button knop:
-                if (knop.enabled && knoppen.TryGetValue(w[1], out var k) && k.canvas?.enabled != false)
+            case "knop" when woorden.Length == 2 && menu.GetType().GetField(woorden[1])?.GetValue(menu) is Button knop:
+                if (knop.enabled && knoppen.TryGetValue(woorden[1], out var koppeling) && koppeling.canvas?.enabled != false)
                 {
-                    k.actie();
+                    koppeling.actie();
                 }
                 break;
-            case "valt" when w.Length == 2 && Alle<Puntentelling>().FirstOrDefault() is Puntentelling score:
-                score.gameObject.SendMessage("OnTriggerEnter", new GameObject(w[1]) { tag = w[1] }.AddComponent<Collider>());
+            case "valt" when woorden.Length == 2 && Alle<Puntentelling>().FirstOrDefault() is Puntentelling score:
+                score.gameObject.SendMessage("OnTriggerEnter", new GameObject(woorden[1]) { tag = woorden[1] }.AddComponent<Collider>());
                 break;
-            case "raak" when w.Length == 3 && GameObject.alleInLevel.Find(obj => obj.name == w[1]) is GameObject doel && int.TryParse(w[2], out var snelheid):
+            case "raak" when woorden.Length == 3 && GameObject.alleInLevel.Find(obj => obj.name == woorden[1]) is GameObject doel && int.TryParse(woorden[2], out var snelheid):
                 doel.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = new Vector3(0, 0, snelheid) });
                 break;
             default:
